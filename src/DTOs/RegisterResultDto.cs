@@ -1,0 +1,9 @@
+namespace NordaDor.DTOs
+{
+    /// <summary>
+    /// Internal empty placeholder with no members.
+    /// </summary>
+    class RegisterResultDto
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace NordaDor.Entities
+{
+    /// <summary>
+    /// Internal empty placeholder with no members.
+    /// </summary>
+    class CollectionEntity
+    {
+    }
+}
