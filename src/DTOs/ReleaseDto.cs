@@ -1,0 +1,9 @@
+namespace NordaDor.DTOs
+{
+    /// <summary>
+    /// A project release as sent to clients.
+    /// </summary>
+    public class ReleaseDto
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace NordaDor.Entities
+{
+    /// <summary>
+    /// One recorded activity of a project.
+    /// </summary>
+    public class ProjectActivityEntity
+    {
+    }
+}

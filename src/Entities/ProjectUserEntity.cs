@@ -1,0 +1,9 @@
+namespace NordaDor.Entities
+{
+    /// <summary>
+    /// A user's membership of one project.
+    /// </summary>
+    public class ProjectUserEntity
+    {
+    }
+}

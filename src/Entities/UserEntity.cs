@@ -1,0 +1,10 @@
+namespace NordaDor.Entities
+{
+    /// <summary>
+    /// A stored user account.
+    /// </summary>
+    public class UserEntity
+    {
+        public string? Username { get; set; }
+    }
+}
