@@ -84,12 +84,12 @@ public sealed class ProgressStream : Stream
 
     /// <summary>
     /// Completed is reported on dispose even when EOF already reported it, so sinks can see
-    /// Completed twice.
+    /// Completed twice; after the construction token is cancelled, dispose reports nothing.
     /// </summary>
     protected override void Dispose(bool disposing)
     {
         base.Dispose(disposing);
-        if (disposing)
+        if (disposing && !_ct.IsCancellationRequested)
         {
             // Final progress 100%
             _progress?.Report(new FileTransferProgressInfo() { BytesTransferred = _bytesRead, TotalBytes = _totalBytes ?? 0, Status = FileTransferStatus.Completed });

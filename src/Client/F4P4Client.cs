@@ -81,7 +81,16 @@ namespace NordaDor.Client
             // ResponseHeadersRead returns once the headers arrive, so the body is streamed rather
             // than buffered; the caller owns the returned stream and must dispose it.
             var response = await Client.GetAsync(requestUri, HttpCompletionOption.ResponseHeadersRead, cancellationToken).ConfigureAwait(false);
-            response.EnsureSuccessStatusCode();
+            try
+            {
+                response.EnsureSuccessStatusCode();
+            }
+            catch (HttpRequestException)
+            {
+                // A refused download releases its connection before the exception reaches the caller.
+                response.Dispose();
+                throw;
+            }
 
             return await response.Content.ReadAsStreamAsync(cancellationToken).ConfigureAwait(false);
         }
@@ -125,34 +134,33 @@ namespace NordaDor.Client
                 content.Headers.ContentLength = totalBytes.Value;
             }
 
+            using var request = new HttpRequestMessage(HttpMethod.Post, requestUri)
+            {
+                Content = content
+            };
+
             if (additionalHeaders is not null)
             {
                 foreach (var header in additionalHeaders)
                 {
-                    // Headers go onto the shared HttpClient first, so they persist for later
-                    // requests on that client; only headers it rejects fall back to the content
-                    // headers.
-                    if (!httpClient.DefaultRequestHeaders.TryAddWithoutValidation(header.Key, header.Value))
+                    // Headers go onto this request only, so the shared HttpClient is left as it
+                    // was; only headers a request rejects fall back to the content headers.
+                    if (!request.Headers.TryAddWithoutValidation(header.Key, header.Value))
                     {
                         content.Headers.TryAddWithoutValidation(header.Key, header.Value);
                     }
                 }
             }
 
-            using var request = new HttpRequestMessage(HttpMethod.Post, requestUri)
-            {
-                Content = content
-            };
-
+            HttpResponseMessage? response = null;
             try
             {
-                var response = await httpClient
+                response = await httpClient
                     .SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken)
                     .ConfigureAwait(false);
-                // A non-success status throws HttpRequestException, which is rethrown to the
-                // caller and no Completed progress is reported.
+                // A non-success status throws HttpRequestException; the catch below disposes the
+                // response and rethrows it to the caller, and no Completed progress is reported.
                 response.EnsureSuccessStatusCode();
-                return response;
             }
             catch (OperationCanceledException)
             {
@@ -162,9 +170,11 @@ namespace NordaDor.Client
                     progressStream.TotalBytes ?? -1,
                     FileTransferStatus.Canceled
                 ));
+                return null;
             }
             catch (Exception)
             {
+                response?.Dispose();
                 throw;
             }
 
@@ -174,9 +184,8 @@ namespace NordaDor.Client
                 Status = FileTransferStatus.Completed,
                 TotalBytes = progressStream.TotalBytes ?? -1
             });
-            // Null is returned only after a cancellation; a successful send returns the response
-            // from inside the try.
-            return null;
+            // Null is returned only after a cancellation, from the catch above.
+            return response;
         }
         #endregion
 

@@ -49,12 +49,15 @@ namespace NordaDor.Tests
             var progress = new ProgressRecorder();
             using var http = new HttpClient();
 
-            using var response = await F4P4Client.UploadStreamAsync(http, new MemoryStream(bytes), FileUrl("/upload", "dir/round trip.bin"), progress: progress);
+            var headers = new Dictionary<string, string> { ["X-Upload-Note"] = "round trip" };
+
+            using var response = await F4P4Client.UploadStreamAsync(http, new MemoryStream(bytes), FileUrl("/upload", "dir/round trip.bin"), additionalHeaders: headers, progress: progress);
             await using var download = await F4P4Client.DownloadThumbnailStreamAsync(http, FileUrl("/thumbnail", "dir/round trip.bin"));
             var copy = new MemoryStream();
             await download.CopyToAsync(copy);
 
             Assert.Equal(bytes, copy.ToArray());
+            Assert.Empty(http.DefaultRequestHeaders);
             Assert.Equal(FileTransferStatus.Started, progress.Reports[0].Status);
             Assert.Equal(new FileTransferProgressInfo(bytes.Length, bytes.Length, FileTransferStatus.Completed), progress.Reports[^1]);
         }
@@ -68,7 +71,7 @@ namespace NordaDor.Tests
         }
 
         [Fact]
-        public async Task UploadWithACancelledTokenReturnsNullAndReportsCanceled()
+        public async Task UploadWithACancelledTokenReturnsNullAndReportsCanceledNotCompleted()
         {
             var progress = new ProgressRecorder();
             using var http = new HttpClient();
@@ -76,7 +79,7 @@ namespace NordaDor.Tests
             var response = await F4P4Client.UploadStreamAsync(http, new MemoryStream(new byte[10]), FileUrl("/upload", "cancelled.bin"), cancellationToken: new CancellationToken(true), progress: progress);
 
             Assert.Null(response);
-            Assert.Contains(progress.Reports, report => report.Status == FileTransferStatus.Canceled);
+            Assert.Equal(new[] { FileTransferStatus.Started, FileTransferStatus.Canceled }, progress.Reports.Select(report => report.Status));
         }
     }
 }
