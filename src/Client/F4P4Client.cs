@@ -288,7 +288,7 @@ namespace NordaDor.Client
                 _serverCalls = new ServerCallManager(hubConnection, typeof(T));
                 _proxyInstance = CreateProxy();
             }
-            private class ServerCallsProxyHandler<T> : DispatchProxy where T : class
+            private class ServerCallsProxyHandler<TInterface> : DispatchProxy where TInterface : class
             {
                 private ServerCallManager? _serverCalls;
 
