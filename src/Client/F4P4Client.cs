@@ -258,7 +258,7 @@ namespace NordaDor.Client
             await (Task)method.Invoke(Implementation, args);
         }
 
-        private async Task<object> InvokeMethodWithResultAsync(object Implementation, MethodInfo method, object[] args, Type returnType)
+        private async Task<object> InvokeMethodWithResultAsync(object Implementation, MethodInfo method, object[] args, Type resultType)
         {
             // Reflection wraps exceptions thrown synchronously by the handler in
             // TargetInvocationException; exceptions from the awaited task surface unwrapped.
