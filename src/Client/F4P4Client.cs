@@ -1,4 +1,3 @@
-using NordaDor.Client;
 using NordaDor.DTOs;
 using Microsoft.AspNetCore.SignalR.Client;
 using System.Collections.Concurrent;
